@@ -27,9 +27,8 @@ public class Movement : MonoBehaviour {
 		// Used to move the electron up, increased climb speed when the electron is falling
 		if (Input.GetButton ("Jump")) {
 			electronBody.drag = 0;
-			Vector2 v = electronBody.velocity;
 			// This if statement increases the climb speed when the electron is falling.
-			if (v.y < 0) {
+			if (electronBody.velocity.y < 0) {
 				// Doubled force while moving the opposite way makes direction reversals quicker.
 				electronBody.AddForce (Vector2.up * vSpeed * 2);
 			} else {
