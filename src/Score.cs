@@ -8,7 +8,7 @@ public class Score : MonoBehaviour {
     bool plusPoints;
 	bool minusPoints;
 	bool plusPointsOverride;
-	bool minusPointsOveride;
+	bool minusPointsOverride;
     int score;
 	int counter;
 
@@ -16,7 +16,7 @@ public class Score : MonoBehaviour {
     void Start () {
         score = 0;
 		plusPointsOverride = false;
-		minusPointsOveride = false;
+		minusPointsOverride = false;
     }
 	
 	// Update is called once per frame
@@ -30,7 +30,7 @@ public class Score : MonoBehaviour {
 				Debug.Log ("Points should be increasing");
 			}
 
-			if (minusPoints || minusPointsOveride) {
+			if (minusPoints || minusPointsOverride) {
 				score--;
 				Debug.Log ("Points should be decreasing");
 			}
@@ -56,12 +56,12 @@ public class Score : MonoBehaviour {
 	public void enableOverride(bool enable) {
 		Debug.Log ("Enable plus override");
 		if (enable) {
-			minusPointsOveride = false;
+			minusPointsOverride = false;
 			plusPointsOverride = true;
 		} else {
 			// Exit keeps the minus override active until disableOverride clears it.
 			plusPointsOverride = false;
-			minusPointsOveride = true;
+			minusPointsOverride = true;
 		}
 	}
 
@@ -69,7 +69,7 @@ public class Score : MonoBehaviour {
 	/// Also clears the movement flags, so the score holds still until the next movement sample.
 	/// </summary>
 	public void disableOverride() {
-		minusPointsOveride = false;
+		minusPointsOverride = false;
 		plusPointsOverride = false;
 		plusPoints = false;
 		minusPoints = false;
